@@ -1,0 +1,53 @@
+using Avalonia.Controls;
+using Avalonia.Input;
+using TodoAvaloniaApp.Models;
+using TodoAvaloniaApp.ViewModels;
+
+namespace TodoAvaloniaApp.Views
+{
+    public partial class MainView : UserControl
+    {
+        public MainView()
+        {
+            InitializeComponent(true);
+
+            filtersList.SelectionChanged += (sender, e) =>
+            {
+                if (filtersList.SelectedItem is FilterItem f)
+                {
+                    (DataContext as MainViewModel).FilterToDosCommand.Execute(f.FilterType);
+                }
+            };
+
+            newToDoTitle.KeyUp += (sender, e) =>
+            {
+                if (e.Key == Key.Enter)
+                {
+                    var f = filtersList.SelectedItem as FilterItem;
+                    (DataContext as MainViewModel).AddNewTaskCommand.Execute(f.FilterType);
+                    return;
+                }
+
+                if (e.Key == Key.Escape)
+                {
+                    var t = filtersList.SelectedItem as FilterItem;
+                    (DataContext as MainViewModel).ClearNewToDoFields(t.FilterType);
+                }
+            };
+
+            search.KeyUp += (sender, e) =>
+            {
+                if (e.Key == Key.Enter)
+                {
+                    (DataContext as MainViewModel).SearchCommand.Execute(search.Text);
+                    return;
+                }
+
+                if (e.Key == Key.Escape)
+                {
+                    search.Text = string.Empty;
+                }
+            };
+        }
+    }
+}
