@@ -1,0 +1,9 @@
+namespace TodoAvaloniaApp.Models
+{
+    public enum FilterType
+    {
+        All,
+        Pending,
+        Completed
+    }
+}

@@ -1,0 +1,11 @@
+using Avalonia;
+
+namespace TodoAvaloniaApp
+{
+    internal class Program
+    {
+        public static void Main(string[] args) => AppBuilder.Configure<App>()
+            .UsePlatformDetect()
+            .StartWithClassicDesktopLifetime(args);
+    }
+}
