@@ -9,7 +9,7 @@ namespace TodoAvaloniaApp.Views
     {
         public MainView()
         {
-            InitializeComponent(true);
+            InitializeComponent();
 
             filtersList.SelectionChanged += (sender, e) =>
             {
