@@ -13,9 +13,9 @@ namespace TodoAvaloniaApp.Views
 
             filtersList.SelectionChanged += (sender, e) =>
             {
-                if (filtersList.SelectedItem is FilterItem f)
+                if (filtersList.SelectedItem is FilterItem filter)
                 {
-                    (DataContext as MainViewModel).FilterToDosCommand.Execute(f.FilterType);
+                    (DataContext as MainViewModel).FilterToDosCommand.Execute(filter.FilterType);
                 }
             };
 
@@ -23,15 +23,15 @@ namespace TodoAvaloniaApp.Views
             {
                 if (e.Key == Key.Enter)
                 {
-                    var f = filtersList.SelectedItem as FilterItem;
-                    (DataContext as MainViewModel).AddNewTaskCommand.Execute(f.FilterType);
+                    var filter = filtersList.SelectedItem as FilterItem;
+                    (DataContext as MainViewModel).AddNewTaskCommand.Execute(filter.FilterType);
                     return;
                 }
 
                 if (e.Key == Key.Escape)
                 {
-                    var t = filtersList.SelectedItem as FilterItem;
-                    (DataContext as MainViewModel).ClearNewToDoFields(t.FilterType);
+                    var filter = filtersList.SelectedItem as FilterItem;
+                    (DataContext as MainViewModel).ClearNewToDoFields(filter.FilterType);
                 }
             };
 
